@@ -1,4 +1,5 @@
 using DallaVo.Collections.Generic;
+using DallaVo.Debugging;
 using System;
 using System.Collections.Generic;
 

@@ -3,7 +3,6 @@ using ExtendedSerialisation;
 using DallaVo;
 using DallaVo.Ui;
 using DallaVo.Observation;
-using DallaVo.Session;
 
 namespace DallaVo.Ui
 {

@@ -2,6 +2,7 @@ namespace DallaVo.Ui
 {
     using UnityEngine;
     using UnityEngine.UI;
+    using ExtendedSerialisation;
 
     public class UiLayoutGroupPopulator : UiPopulator
     {

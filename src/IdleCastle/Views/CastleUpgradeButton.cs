@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using DallaVo.IdleCastle.Data;
 using DallaVo.IdleCastle.Managers;
 
 namespace DallaVo.IdleCastle.Views {

@@ -1,0 +1,8 @@
+using DallaVo.ManagerBase;
+
+namespace DallaVo.Timing
+{
+    public class TimingManager : Manager
+    {
+    }
+}
