@@ -17,8 +17,4 @@ namespace DallaVo.Helper
             PlayerPrefs.SetInt(key, value ? 1 : 0);
         }
     }
-
-    public abstract class UnityScriptableObject : ScriptableObject
-    {
-    }
 }

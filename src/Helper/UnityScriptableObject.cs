@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace DallaVo.Helper
+{
+    public abstract class UnityScriptableObject : ScriptableObject
+    {
+    }
+}
