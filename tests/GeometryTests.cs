@@ -6,9 +6,10 @@ using Xunit;
 public class GeometryTests
 {
     [Theory]
-    [InlineData(RenderMode.ScreenSpaceOverlay)]
-    [InlineData(RenderMode.WorldSpace)]
-    public void ScreenRectangleAndPositionReadBackAsSet(RenderMode renderMode)
+    [InlineData(RenderMode.ScreenSpaceOverlay, false)]
+    [InlineData(RenderMode.ScreenSpaceCamera, true)]
+    [InlineData(RenderMode.WorldSpace, true)]
+    public void ScreenRectangleAndPositionReadBackAsSet(RenderMode renderMode, bool throughCamera)
     {
         Transform parent = new GameObject("Parent").transform;
         parent.localPosition = new Vector3(100f, 50f, 0f);
@@ -21,6 +22,7 @@ public class GeometryTests
 
         Rect rectangle = Rect.MinMaxRect(10f, 20f, 110f, 60f);
         element.SetScreenRectangle(canvas, rectangle);
+        Assert.Equal(throughCamera ? new Vector3(30f, 60f, 0f) : new Vector3(60f, 40f, 0f), element.position);
         Assert.Equal(rectangle, element.GetScreenRectangle(canvas));
         Assert.Equal(new[] { new Vector2(10f, 20f), new Vector2(10f, 60f), new Vector2(110f, 60f), new Vector2(110f, 20f) }, element.GetScreenCorners(canvas));
 

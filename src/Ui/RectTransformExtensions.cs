@@ -14,13 +14,13 @@ namespace DallaVo.Ui
         }
 
         /// <summary>
-        /// Only world-space canvases pass a camera; for other modes the conversions are given null,
-        /// which Unity treats as screen space overlay.
+        /// Camera and world-space canvases pass their camera; overlay canvases give the conversions
+        /// null, which Unity treats as screen space overlay.
         /// </summary>
         private static Camera GetWorldCamera(Canvas canvas)
         {
             if (canvas != null
-                && canvas.renderMode == RenderMode.WorldSpace)
+                && canvas.renderMode != RenderMode.ScreenSpaceOverlay)
             {
                 return canvas.worldCamera;
             }
