@@ -8,37 +8,37 @@ namespace DallaVo.IdleCastle.Views
     {
       base.OnEnable();
       // Subscribed here and removed in OnDisable so a disabled button gets no slot events.
-      HeroManager.OnHasSlots += new HeroManager.HasSlotsAction(this.HandleSlots);
+      HeroManager.OnHasSlots += HandleSlots;
     }
 
     private void HandleSlots(bool hasSlots)
     {
-      this.SetCanUseButton(hasSlots);
-      this.EnableButton(hasSlots);
+      SetCanUseButton(hasSlots);
+      EnableButton(hasSlots);
     }
 
-    private void Start() => this.EnableButton(this.CheckIfSlotAvailable());
+    private void Start() => EnableButton(CheckIfSlotAvailable());
 
     /// <summary>
     /// Stores availability through SetCanUseButton before returning canUseButton.
     /// </summary>
     private bool CheckIfSlotAvailable()
     {
-      this.SetCanUseButton(CastleManager.Instance.CastleHasAvailableSlots());
-      return this.canUseButton;
+      SetCanUseButton(CastleManager.Instance.CastleHasAvailableSlots());
+      return canUseButton;
     }
 
     public override void ButtonPressed()
     {
       base.ButtonPressed();
       // Rechecks slots after the press, since spawning may take the last free slot.
-      this.EnableButton(this.CheckIfSlotAvailable());
+      EnableButton(CheckIfSlotAvailable());
     }
 
     protected override void OnDisable()
     {
       base.OnDisable();
-      HeroManager.OnHasSlots -= new HeroManager.HasSlotsAction(this.HandleSlots);
+      HeroManager.OnHasSlots -= HandleSlots;
     }
   }
 }
