@@ -18,29 +18,29 @@ namespace DallaVo.Ui
         {
             get
             {
-                return this.layoutGroupData;
+                return layoutGroupData;
             }
         }
 
         public override void Register(UiDataStorageNode node)
         {
             // Any other node type throws InvalidCastException; null is stored as is.
-            this.layoutGroupData = (UiDataStorageNodeLayoutGroup)node;
+            layoutGroupData = (UiDataStorageNodeLayoutGroup)node;
         }
 
         protected override void Refresh()
         {
             // Relies on Setup having returned true; childAlignment stays unset when the data or
             // the layout group is missing.
-            this.layoutGroup.childAlignment = this.childAlignment.Value;
+            layoutGroup.childAlignment = childAlignment.Value;
         }
 
         protected override bool Setup()
         {
-            if (this.layoutGroupData != null && this.layoutGroup != null)
+            if (layoutGroupData != null && layoutGroup != null)
             {
                 // Pairs the stored alignment with the group's current one.
-                this.childAlignment = new UiPopulator.EnumerationValue<TextAnchor>(this.layoutGroupData.childAlignment, this.layoutGroup.childAlignment);
+                childAlignment = new UiPopulator.EnumerationValue<TextAnchor>(layoutGroupData.childAlignment, layoutGroup.childAlignment);
 
                 return true;
             }
