@@ -79,8 +79,7 @@ namespace DallaVo.LocalNotifications
             {
                 // An unset key reads as 0, so before the first record this returns the enum value
                 // 0.
-                int num = UnityEngine.PlayerPrefs.GetInt(LastRecordedNotificationsEnabledStatePrefsKey, 0);
-                return (NotificationsEnabledState)Enum.ToObject(typeof (NotificationsEnabledState), num);
+                return (NotificationsEnabledState)UnityEngine.PlayerPrefs.GetInt(LastRecordedNotificationsEnabledStatePrefsKey, 0);
             }
             set
             {
@@ -186,8 +185,7 @@ namespace DallaVo.LocalNotifications
             {
                 // Raised before the platform call, so listeners hear of it even if scheduling then
                 // throws.
-                NotificationLocalNotificationScheduled notificationLocalNotificationScheduled = new NotificationLocalNotificationScheduled(notification.title);
-                Trigger(notificationLocalNotificationScheduled);
+                Trigger(new NotificationLocalNotificationScheduled(notification.title));
 
                 localNotificationServices.ScheduleLocalNotification(notification);
             }
