@@ -88,18 +88,18 @@ namespace DallaVo.Ui
         /// </summary>
         public bool AcquireModifiedList(out LinkedList<UiDataStorageNode> list)
         {
-            bool tmp = dirty;
+            bool modified = dirty;
             dirty = false;
             list = nodeList;
-            return tmp;
+            return modified;
         }
 
         public bool AcquireModifiedDisableMap(out HashSet<UiDataStorageNode> map)
         {
-            bool tmp = disabledDirty;
+            bool modified = disabledDirty;
             disabledDirty = false;
             map = disabledNodeMap;
-            return tmp;
+            return modified;
         }
     }
 }
